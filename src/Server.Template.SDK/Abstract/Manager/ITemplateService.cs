@@ -1,0 +1,17 @@
+using System.Threading.Tasks;
+using Server.Lib.ApiInteraction.Models;
+using Server.Template.SDK.Models.Requests.Manager;
+using Server.Template.SDK.Models.Responses;
+
+namespace Server.Template.SDK.Abstract.Manager;
+
+public interface ITemplateService
+{
+    Task<TemplateResponse> Get(TemplateByIdRequest request);
+    Task<DataRangeResponse<TemplateResponse>> Filter(TemplateFilterByFieldsRequest request);
+    Task<DataRangeResponse<TemplateResponse>> Search(TemplateFilterSearchRequest request);
+    Task<TemplateCreateResponse> Create(TemplateCreateRequest request);
+    Task<TemplateResponse> Patch(TemplatePatchRequest request);
+    Task Update(TemplateUpdateRequest request);
+    Task Delete(TemplateByIdRequest request);
+}
