@@ -1,0 +1,17 @@
+using System;
+using System.Net;
+
+namespace Server.Lib.ApiInteraction.Models;
+
+public class ApiException<TFail> : Exception where TFail : struct, Enum
+{
+    public HttpStatusCode Status { get; }
+    public TFail? Fail { get; }
+
+    public ApiException(HttpStatusCode status, TFail? fail)
+        : base($"The service answered {(int)status} {status}, fail: {fail?.ToString() ?? "none"}.")
+    {
+        Status = status;
+        Fail = fail;
+    }
+}
