@@ -1,0 +1,24 @@
+// Stand-in for the Template service: the inner route that other services call.
+using Microsoft.AspNetCore.Mvc;
+using Server.Template.SDK.Enums;
+using Server.Template.SDK.Models.Requests.Manager;
+
+namespace Server.Template.Stub.Controllers;
+
+[Route("inner/template")]
+public class InnerTemplateController : ControllerBase
+{
+    private readonly TemplateStore _store;
+
+    public InnerTemplateController(TemplateStore store)
+    {
+        _store = store;
+    }
+
+    [HttpGet("filter")]
+    public IActionResult GetSomeSecretData([FromQuery] TemplateByIdRequest request)
+    {
+        var template = _store.Find(request.Id);
+        return template == null ? NotFound(new { fail = TemplateFailCommons.Empty }) : Ok(template);
+    }
+}
