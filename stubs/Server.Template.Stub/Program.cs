@@ -5,7 +5,7 @@ using Server.Template.Stub;
 
 var builder = WebApplication.CreateBuilder(args);
 builder.Services.AddControllers();
-builder.Services.AddSingleton<TemplateStore>();
+builder.Services.AddSingleton<TemplateRepository>();
 
 var app = builder.Build();
 app.MapControllers();

@@ -10,37 +10,37 @@ namespace Server.Template.Stub.Controllers;
 [Route("customer/template")]
 public class CustomerTemplateController : ControllerBase
 {
-    private readonly TemplateStore _store;
+    private readonly TemplateRepository _repository;
 
-    public CustomerTemplateController(TemplateStore store)
+    public CustomerTemplateController(TemplateRepository repository)
     {
-        _store = store;
+        _repository = repository;
     }
 
     [HttpGet]
     public IActionResult Get([FromQuery] TemplateByUserRequest request)
     {
-        var template = _store.Find(request.Id, request.UserId);
+        var template = _repository.Find(request.Id, request.UserId);
         return template == null ? NotFound(new { fail = TemplateFailCommons.Empty }) : Ok(template);
     }
 
     [HttpGet("filter")]
     public DataRangeResponse<TemplateResponse> Filter([FromQuery] TemplateFilterByFieldsRequest request)
     {
-        return _store.Filter(t => t.UserId == request.UserId
-                                  && TemplateStore.ByFields(t, request.Statuses, request.From, request.To), request);
+        return _repository.Filter(t => t.UserId == request.UserId
+                                  && TemplateRepository.ByFields(t, request.Statuses, request.From, request.To), request);
     }
 
     [HttpGet("search")]
     public DataRangeResponse<TemplateResponse> Search([FromQuery] TemplateFilterSearchRequest request)
     {
-        return _store.Filter(t => t.UserId == request.UserId && TemplateStore.ByQuery(t, request.Query), request);
+        return _repository.Filter(t => t.UserId == request.UserId && TemplateRepository.ByQuery(t, request.Query), request);
     }
 
     [HttpPost]
     public IActionResult Create([FromBody] TemplateCreateRequest request)
     {
-        var id = _store.Add(new TemplateResponse
+        var id = _repository.Add(new TemplateResponse
         {
             UserId = request.UserId, Name = request.Name, Description = request.Description,
             SomeDate = request.SomeDate, Status = request.Status
@@ -51,7 +51,7 @@ public class CustomerTemplateController : ControllerBase
     [HttpPatch]
     public IActionResult Patch([FromBody] TemplatePatchRequest request)
     {
-        var template = _store.Find(request.Id, request.UserId);
+        var template = _repository.Find(request.Id, request.UserId);
         if (template == null)
             return NotFound(new { fail = PatchFail.NotFound });
         template.Name = request.Name ?? template.Name;
@@ -64,7 +64,7 @@ public class CustomerTemplateController : ControllerBase
     [HttpPut]
     public IActionResult Update([FromBody] TemplateUpdateRequest request)
     {
-        var template = _store.Find(request.Id, request.UserId);
+        var template = _repository.Find(request.Id, request.UserId);
         if (template == null)
             return NotFound(new { fail = UpdateFail.Unknown });
         template.Name = request.Name;
@@ -77,10 +77,10 @@ public class CustomerTemplateController : ControllerBase
     [HttpDelete]
     public IActionResult Delete([FromQuery] TemplateByUserRequest request)
     {
-        var template = _store.Find(request.Id, request.UserId);
+        var template = _repository.Find(request.Id, request.UserId);
         if (template == null)
             return NotFound(new { fail = TemplateFailCommons.Empty });
-        _store.Remove(template);
+        _repository.Remove(template);
         return NoContent();
     }
 }

@@ -8,17 +8,17 @@ namespace Server.Template.Stub.Controllers;
 [Route("inner/template")]
 public class InnerTemplateController : ControllerBase
 {
-    private readonly TemplateStore _store;
+    private readonly TemplateRepository _repository;
 
-    public InnerTemplateController(TemplateStore store)
+    public InnerTemplateController(TemplateRepository repository)
     {
-        _store = store;
+        _repository = repository;
     }
 
     [HttpGet("filter")]
     public IActionResult GetSomeSecretData([FromQuery] TemplateByIdRequest request)
     {
-        var template = _store.Find(request.Id);
+        var template = _repository.Find(request.Id);
         return template == null ? NotFound(new { fail = TemplateFailCommons.Empty }) : Ok(template);
     }
 }

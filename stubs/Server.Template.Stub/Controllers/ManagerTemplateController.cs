@@ -10,37 +10,37 @@ namespace Server.Template.Stub.Controllers;
 [Route("manager/template")]
 public class ManagerTemplateController : ControllerBase
 {
-    private readonly TemplateStore _store;
+    private readonly TemplateRepository _repository;
 
-    public ManagerTemplateController(TemplateStore store)
+    public ManagerTemplateController(TemplateRepository repository)
     {
-        _store = store;
+        _repository = repository;
     }
 
     [HttpGet]
     public IActionResult Get([FromQuery] TemplateByIdRequest request)
     {
-        var template = _store.Find(request.Id);
+        var template = _repository.Find(request.Id);
         return template == null ? NotFound(new { fail = TemplateFailCommons.Empty }) : Ok(template);
     }
 
     [HttpGet("filter")]
     public DataRangeResponse<TemplateResponse> Filter([FromQuery] TemplateFilterByFieldsRequest request)
     {
-        return _store.Filter(t => (request.Users is not { Count: > 0 } || request.Users.Contains(t.UserId))
-                                  && TemplateStore.ByFields(t, request.Statuses, request.From, request.To), request);
+        return _repository.Filter(t => (request.Users is not { Count: > 0 } || request.Users.Contains(t.UserId))
+                                  && TemplateRepository.ByFields(t, request.Statuses, request.From, request.To), request);
     }
 
     [HttpGet("search")]
     public DataRangeResponse<TemplateResponse> Search([FromQuery] TemplateFilterSearchRequest request)
     {
-        return _store.Filter(t => TemplateStore.ByQuery(t, request.Query), request);
+        return _repository.Filter(t => TemplateRepository.ByQuery(t, request.Query), request);
     }
 
     [HttpPost]
     public IActionResult Create([FromBody] TemplateCreateRequest request)
     {
-        var id = _store.Add(new TemplateResponse
+        var id = _repository.Add(new TemplateResponse
         {
             UserId = request.UserId, Name = request.Name, Description = request.Description,
             SomeDate = request.SomeDate, Status = request.Status, Rating = request.Rating
@@ -51,7 +51,7 @@ public class ManagerTemplateController : ControllerBase
     [HttpPatch]
     public IActionResult Patch([FromBody] TemplatePatchRequest request)
     {
-        var template = _store.Find(request.Id);
+        var template = _repository.Find(request.Id);
         if (template == null)
             return NotFound(new { fail = PatchFail.NotFound });
         template.Name = request.Name ?? template.Name;
@@ -65,7 +65,7 @@ public class ManagerTemplateController : ControllerBase
     [HttpPut]
     public IActionResult Update([FromBody] TemplateUpdateRequest request)
     {
-        var template = _store.Find(request.Id);
+        var template = _repository.Find(request.Id);
         if (template == null)
             return NotFound(new { fail = UpdateFail.Unknown });
         template.Name = request.Name;
@@ -79,10 +79,10 @@ public class ManagerTemplateController : ControllerBase
     [HttpDelete]
     public IActionResult Delete([FromQuery] TemplateByIdRequest request)
     {
-        var template = _store.Find(request.Id);
+        var template = _repository.Find(request.Id);
         if (template == null)
             return NotFound(new { fail = TemplateFailCommons.Empty });
-        _store.Remove(template);
+        _repository.Remove(template);
         return NoContent();
     }
 }

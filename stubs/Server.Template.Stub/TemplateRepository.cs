@@ -8,7 +8,7 @@ using Server.Template.SDK.Models.Responses;
 
 namespace Server.Template.Stub;
 
-public class TemplateStore
+public class TemplateRepository
 {
     private readonly List<TemplateResponse> _templates = new();
     private int _lastId;
