@@ -28,13 +28,14 @@ public class CustomerTemplateController : ControllerBase
     public DataRangeResponse<TemplateResponse> Filter([FromQuery] TemplateFilterByFieldsRequest request)
     {
         return _repository.Filter(t => t.UserId == request.UserId
-                                  && TemplateRepository.ByFields(t, request.Statuses, request.From, request.To), request);
+                                       && TemplateRepository.ByFields(t, request.Statuses, request.From, request.To), request);
     }
 
     [HttpGet("search")]
     public DataRangeResponse<TemplateResponse> Search([FromQuery] TemplateFilterSearchRequest request)
     {
-        return _repository.Filter(t => t.UserId == request.UserId && TemplateRepository.ByQuery(t, request.Query), request);
+        return _repository.Filter(t => t.UserId == request.UserId && TemplateRepository.ByQuery(t, request.Query),
+            request);
     }
 
     [HttpPost]

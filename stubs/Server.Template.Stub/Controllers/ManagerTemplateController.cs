@@ -28,7 +28,7 @@ public class ManagerTemplateController : ControllerBase
     public DataRangeResponse<TemplateResponse> Filter([FromQuery] TemplateFilterByFieldsRequest request)
     {
         return _repository.Filter(t => (request.Users is not { Count: > 0 } || request.Users.Contains(t.UserId))
-                                  && TemplateRepository.ByFields(t, request.Statuses, request.From, request.To), request);
+                                       && TemplateRepository.ByFields(t, request.Statuses, request.From, request.To), request);
     }
 
     [HttpGet("search")]
