@@ -31,10 +31,10 @@ public class TemplateRepository
         }
     }
 
-    public void Remove(TemplateResponse template)
+    public bool Remove(int id, int? userId = null)
     {
         lock (_templates)
-            _templates.Remove(template);
+            return _templates.RemoveAll(t => t.Id == id && (userId == null || t.UserId == userId)) > 0;
     }
 
     public DataRangeResponse<TemplateResponse> Filter(Func<TemplateResponse, bool> match, DataRangeRequest range)

@@ -9,7 +9,7 @@ public class ApiException<TFail> : Exception where TFail : struct, Enum
     public TFail? Fail { get; }
 
     public ApiException(HttpStatusCode status, TFail? fail)
-        : base($"The service answered {(int)status} {status}, fail: {fail?.ToString() ?? "none"}.")
+        : base($"{(int)status} {status}, fail: {fail}")
     {
         Status = status;
         Fail = fail;

@@ -78,10 +78,6 @@ public class CustomerTemplateController : ControllerBase
     [HttpDelete]
     public IActionResult Delete([FromQuery] TemplateByUserRequest request)
     {
-        var template = _repository.Find(request.Id, request.UserId);
-        if (template == null)
-            return NotFound(new { fail = TemplateFailCommons.Empty });
-        _repository.Remove(template);
-        return NoContent();
+        return _repository.Remove(request.Id, request.UserId) ? NoContent() : NotFound(new { fail = TemplateFailCommons.Empty });
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Template service: a manager's routes, over all users' templates.
+// Stand-in for the Template service: a manager's routes, over all users' templates, and the inner one.
 using Microsoft.AspNetCore.Mvc;
 using Server.Lib.ApiInteraction.Models;
 using Server.Template.SDK.Enums;
@@ -18,6 +18,7 @@ public class ManagerTemplateController : ControllerBase
     }
 
     [HttpGet]
+    [HttpGet("/inner/template/filter")]
     public IActionResult Get([FromQuery] TemplateByIdRequest request)
     {
         var template = _repository.Find(request.Id);
@@ -79,10 +80,6 @@ public class ManagerTemplateController : ControllerBase
     [HttpDelete]
     public IActionResult Delete([FromQuery] TemplateByIdRequest request)
     {
-        var template = _repository.Find(request.Id);
-        if (template == null)
-            return NotFound(new { fail = TemplateFailCommons.Empty });
-        _repository.Remove(template);
-        return NoContent();
+        return _repository.Remove(request.Id) ? NoContent() : NotFound(new { fail = TemplateFailCommons.Empty });
     }
 }
