@@ -16,7 +16,7 @@ public class TemplateRepository
     public TemplateResponse? Find(int id, int? userId = null)
     {
         lock (_templates)
-            return _templates.Find(t => t.Id == id && (userId == null || t.UserId == userId));
+            return _templates.Find(Owned(id, userId));
     }
 
     public int? Add(TemplateResponse template)
@@ -34,7 +34,12 @@ public class TemplateRepository
     public bool Remove(int id, int? userId = null)
     {
         lock (_templates)
-            return _templates.RemoveAll(t => t.Id == id && (userId == null || t.UserId == userId)) > 0;
+            return _templates.RemoveAll(Owned(id, userId)) > 0;
+    }
+
+    private static Predicate<TemplateResponse> Owned(int id, int? userId)
+    {
+        return t => t.Id == id && (userId == null || t.UserId == userId);
     }
 
     public DataRangeResponse<TemplateResponse> Filter(Func<TemplateResponse, bool> match, DataRangeRequest range)
