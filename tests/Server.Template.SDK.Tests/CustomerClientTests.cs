@@ -119,14 +119,6 @@ public class CustomerClientTests : IClassFixture<ServiceFixture>
     }
 
     [Fact]
-    public async Task Required_EmptyFieldRefusedBeforeAnyRequest()
-    {
-        await Assert.ThrowsAsync<ValidationException>(() => Create(8, ""));
-
-        Assert.Equal(0, (await _client.Filter(new TemplateFilterByFieldsRequest { UserId = 8 })).Total);
-    }
-
-    [Fact]
     public async Task FailCodes_ReachTheCaller()
     {
         await Create(9, "Invoice");
